@@ -1,0 +1,66 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+public class LB : MonoBehaviour
+{
+    public int sceneIndex;
+    public Slider slider;
+    public GameObject loadingBar;
+    bool loadingDone;
+    AsyncOperation operation;
+
+    /// <summary>
+    /// The load starts by itself four seconds after Start and then another second passes before it
+    /// begins, whether or not Lbar is called.
+    /// </summary>
+    private void Start()
+    {
+        StartCoroutine("Wait");
+    }
+
+    /// <summary>
+    /// The parameter is ignored; the sceneIndex field decides which scene loads.
+    /// </summary>
+    public void Lbar(int sceneIndex)
+    {
+        StartCoroutine("loadLvl");
+    }
+
+    IEnumerator loadLvl()
+    {
+
+        loadingBar.SetActive(true);
+        yield return new WaitForSeconds(1);
+
+        operation = SceneManager.LoadSceneAsync(sceneIndex);
+
+        while (operation.isDone == false)
+        {
+            // Progress stops at 0.9 before activation, so dividing by 0.9 lets the bar reach full.
+            float progress = Mathf.Clamp01(operation.progress / 0.9f);
+            slider.value = progress;
+            loadingDone = true;
+            yield return null;
+        }
+
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(4);
+        loadingBar.SetActive(true);
+        yield return new WaitForSeconds(1);
+
+        operation = SceneManager.LoadSceneAsync(sceneIndex);
+
+        while (operation.isDone == false)
+        {
+            float progress = Mathf.Clamp01(operation.progress / 0.9f);
+            slider.value = progress;
+            loadingDone = true;
+            yield return null;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with empty lifecycle methods.
+/// </summary>
+public class LoadAds : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+
+
+    void Update()
+    {
+
+            
+    }
+
+
+
+
+
+}

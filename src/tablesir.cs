@@ -1,0 +1,101 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class tablesir : MonoBehaviour
+{
+    /// <summary>
+    /// Per instance, so each bench keeps its own open or closed state.
+    /// </summary>
+    public bool doorTouched;
+    public Animator anim;
+    public AudioSource au;
+    void Start()
+    {
+        // Clears the shared explosion flag for everyone when this object starts.
+        blast.hasHouseExploded = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.touchCount > 0)
+        {
+            Touch touch = Input.GetTouch(0); //You can change the value to whateve touch you want to get
+            if (touch.phase == TouchPhase.Began)
+            {
+                Ray raycast = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit raycastHit;
+                if (Physics.Raycast(raycast, out raycastHit))
+                {
+                    if (raycastHit.collider.CompareTag("Bench"))
+                    {
+                        // Taps over UI, or made while a UI element is selected, are ignored; the
+                        // return also skips the explosion check below for this frame.
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        StartCoroutine("AutoCloseAnim"); //automatically close counter door after 3 secs 
+                        anim.SetBool("Ismini", true);
+                        // The 0.02 s delay before doorTouched is set keeps this same tap from
+                        // reaching the closing branch.
+                        StartCoroutine("Wait", 1);
+                    }
+
+                    // When already open, this runs after the opening branch on the same tap, so
+                    // the tap closes the bench and cancels the pending auto-close.
+                    if (raycastHit.collider.CompareTag("Bench") && doorTouched)
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        doorTouched = false;
+                        StopCoroutine("AutoCloseAnim");
+                        anim.SetBool("Ismini", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+
+                }
+            }
+        }
+
+       
+
+        // The animator is frozen while the house has exploded.
+        if (blast.hasHouseExploded)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+    }
+    //automatically close counter door after 3 secs 
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        doorTouched = false;
+        anim.SetBool("Ismini", false);
+    }
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+        au.enabled = false;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class wayDecider3 : MonoBehaviour
+{
+	public float force;
+	public Vector3 dir;
+	public RigidbodyConstraints wayToBlock;
+
+
+	void OnCollisionEnter(Collision collider)
+	{
+		// The push applies only while lamp3's forcep and doorTouched are both true; otherwise the
+		// bomb passes unchanged.
+		if (collider.gameObject.tag == "Bomb1" && lamp3.forcep && lamp3.doorTouched)
+		{
+			collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+			// Earlier locks are replaced by wayToBlock alone.
+			collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None; collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+		}
+	}
+}
