@@ -147,7 +147,7 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0, 1);
-        public static float Round(float f) => MathF.Round(f, MidpointRounding.ToEven);
+        public static float Round(float f) => MathF.Round(f, MidpointRounding.ToEven) + 0f;
     }
 
     public class Gradient { }
