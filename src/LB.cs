@@ -21,14 +21,14 @@ public class LB : MonoBehaviour
     }
 
     /// <summary>
-    /// The parameter is ignored; the sceneIndex field decides which scene loads.
+    /// Loads the given scene (not the sceneIndex field's) a second after the bar shows.
     /// </summary>
     public void Lbar(int sceneIndex)
     {
-        StartCoroutine("loadLvl");
+        StartCoroutine("loadLvl", sceneIndex);
     }
 
-    IEnumerator loadLvl()
+    IEnumerator loadLvl(int sceneIndex)
     {
 
         loadingBar.SetActive(true);
