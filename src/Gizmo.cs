@@ -8,8 +8,7 @@ public class Gizmo : MonoBehaviour
     //used for debugging
     void OnDrawGizmos()
     {
-        // Always drawn white; gizmoColor is not used.
-        Gizmos.color = Color.white;
+        Gizmos.color = gizmoColor;
         Gizmos.DrawWireSphere(transform.position, gizmoSize);
 
     }
