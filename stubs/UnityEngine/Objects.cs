@@ -116,7 +116,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             c.name = name;
-            if (c is Transform t) { t.position = transform.position; components[0] = c; }
+            if (c is Transform t) { t.position = transform.position; t.parent = transform.parent; components[0] = c; }
             else components.Add(c);
             if (activeInHierarchy) Host.Awake(c);
             return c;
@@ -139,7 +139,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        public Transform parent { get; private set; }
+        public Transform parent { get; internal set; }
         public Transform root => parent == null ? this : parent.root;
         public void SetParent(Transform p)
         {
