@@ -785,10 +785,10 @@ public class ShopManager : MonoBehaviour
 
     public void buyBlueBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredBlue)
         {
             Debug.Log("purchased");
-            rotateCollectible.rikasCollected += rikas_requiredBlue;
+            rotateCollectible.rikasCollected -= rikas_requiredBlue;
             // Four labels show the same count on the different shop pages and the game screen, so
             // all of them are rewritten after every change. The leading space is part of the
             // displayed text.
@@ -891,10 +891,10 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void buyYellowBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredYellow)
         {
             Debug.Log("purchased yellow bomb");
-            rotateCollectible.rikasCollected += rikas_requiredYellow;
+            rotateCollectible.rikasCollected -= rikas_requiredYellow;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             rikacountS2.text = " " + rotateCollectible.rikasCollected;
             rikacountS1.text = " " + rotateCollectible.rikasCollected;
@@ -991,11 +991,11 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void buyRedBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredRed)
         {
 
             Debug.Log("purchased red bomb");
-            rotateCollectible.rikasCollected += rikas_requiredRed;
+            rotateCollectible.rikasCollected -= rikas_requiredRed;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             rikacountS2.text = " " + rotateCollectible.rikasCollected;
             rikacountS1.text = " " + rotateCollectible.rikasCollected;
@@ -1084,10 +1084,10 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void buySingleTNTBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredSingleTNT)
         {
             Debug.Log("purchased singleTNT bomb");
-            rotateCollectible.rikasCollected += rikas_requiredSingleTNT;
+            rotateCollectible.rikasCollected -= rikas_requiredSingleTNT;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             rikacountS2.text = " " + rotateCollectible.rikasCollected;
             rikacountS1.text = " " + rotateCollectible.rikasCollected;
@@ -1176,10 +1176,10 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void buyDoubleTNTBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredDoubleTNT)
         {
             Debug.Log("purchased doubleTNT bomb");
-            rotateCollectible.rikasCollected += rikas_requiredDoubleTNT;
+            rotateCollectible.rikasCollected -= rikas_requiredDoubleTNT;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             rikacountS1.text = " " + rotateCollectible.rikasCollected;
             rikacountS2.text = " " + rotateCollectible.rikasCollected;
@@ -1269,9 +1269,9 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void buyWatermelonBomb_Button()
     {
-        if (rotateCollectible.rikasCollected >= 0)
+        if (rotateCollectible.rikasCollected >= rikas_requiredWatermelon)
         {
-            rotateCollectible.rikasCollected += rikas_requiredWatermelon;
+            rotateCollectible.rikasCollected -= rikas_requiredWatermelon;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             rikacountS1.text = " " + rotateCollectible.rikasCollected;
             rikacountS2.text = " " + rotateCollectible.rikasCollected;
