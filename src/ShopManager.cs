@@ -655,7 +655,7 @@ public class ShopManager : MonoBehaviour
 
     public void selectFreeBomb()
     {
-        PlayerPrefs.SetInt("freebombselected", 1);
+        PlayerPrefs.SetInt("freeBombselected", 1);
     }
 
     /// <summary>
