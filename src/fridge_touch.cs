@@ -98,6 +98,8 @@ public class fridge_touch : MonoBehaviour
         }
 
 
+        // The animator freezes while the house has exploded, as the other props' do.
+        anim.enabled = !blast.hasHouseExploded;
     }
 
     private IEnumerator Wait()

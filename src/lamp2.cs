@@ -71,6 +71,8 @@ public class lamp2 : MonoBehaviour
             }
              
         }
+        // The animator freezes while the house has exploded, as the other props' do.
+        anim.enabled = !blast.hasHouseExploded;
     }
     IEnumerator Wait2()
     {

@@ -83,6 +83,8 @@ public class light_touch : MonoBehaviour
         }
 
 
+        // The animator freezes while the house has exploded, as the other props' do.
+        anim.enabled = !blast.hasHouseExploded;
     }
 
 
