@@ -50,8 +50,6 @@ public class touchDetect : MonoBehaviour
 				}
 			}
 		}
-		// The animator freezes while the house has exploded, as the other props' do.
-		GetComponent<Animator>().enabled = !blast.hasHouseExploded;
 	}
 
 	private IEnumerator Wait() { yield return new WaitForSeconds(0.05f); doorTouched = true; }

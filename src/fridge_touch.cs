@@ -98,8 +98,6 @@ public class fridge_touch : MonoBehaviour
         }
 
 
-        // The animator freezes while the house has exploded, as the other props' do.
-        anim.enabled = !blast.hasHouseExploded;
     }
 
     private IEnumerator Wait()

@@ -71,8 +71,6 @@ public class lamp2 : MonoBehaviour
             }
              
         }
-        // The animator freezes while the house has exploded, as the other props' do.
-        anim.enabled = !blast.hasHouseExploded;
     }
     IEnumerator Wait2()
     {

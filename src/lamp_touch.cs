@@ -50,8 +50,6 @@ public class lamp_touch : MonoBehaviour
 		}
 		
 		
-		// The animator freezes while the house has exploded, as the other props' do.
-		anim.enabled = !blast.hasHouseExploded;
 	}
         //delay for smooth anim transition
 	private IEnumerator Wait()

@@ -83,8 +83,6 @@ public class light_touch : MonoBehaviour
         }
 
 
-        // The animator freezes while the house has exploded, as the other props' do.
-        anim.enabled = !blast.hasHouseExploded;
     }
 
 

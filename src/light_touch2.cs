@@ -74,8 +74,6 @@ public class light_touch2 : MonoBehaviour
         }
 
 
-        // The animator freezes while the house has exploded, as the other props' do.
-        anim.enabled = !blast.hasHouseExploded;
     }
 
 
