@@ -373,7 +373,7 @@ public class level2 : MonoBehaviour
         {
             Destroy(go);
         }
-        pauseMenuB.SetActive(true);
+        pauseMenu.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
         // The chimney and ice bomb are put back in their starting state so the ice puzzle can be
