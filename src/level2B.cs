@@ -69,7 +69,7 @@ public class level2B : MonoBehaviour
                 // The 1 is ignored because WaitToDropBomb takes no argument.
                 StartCoroutine("WaitToDropBomb", 1);
             }
-        if (level2.Onebombsafe == true && sucessIndicator2.bomb2sucess == true)
+        if (sucessIndicator.instance.bomb1sucess == true && sucessIndicator2.bomb2sucess == true)
         {
             StopCoroutine("WaitToDropBomb");
             blast2B.blastSound = true;
