@@ -32,8 +32,7 @@ public class level2B : MonoBehaviour
     {
         instance = this;
         
-        // Taken once in Awake; nothing shown counts it down, so the red alert shows only if
-        // delay2b is 5 or less.
+        // Taken once in Awake; each dropped bomb's blast2B takes delay2b again and counts it down.
         countdown2b = delay2b;
     }
     void Start()

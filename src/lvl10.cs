@@ -337,8 +337,8 @@ public class lvl10 : MonoBehaviour
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
                 blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
-                // The blue bomb gets three extra seconds on delay here, but delay itself is not
-                // the countdown.
+                // The blue bomb gets three extra seconds on delay here, which its blastlvl10
+                // copies into the countdown at its Start.
                 delay += 3;
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
