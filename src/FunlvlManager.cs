@@ -153,7 +153,7 @@ public class FunlvlManager : MonoBehaviour
     //dropping bomb2
     public void Bomb2()
     {
-        StartCoroutine("WaitToDropBomb2", 1);
+        StartCoroutine("WaitToDropBomb", 1);
     }
     IEnumerator waitGO()
     {
