@@ -32,8 +32,7 @@ public class level2B : MonoBehaviour
     {
         instance = this;
         
-        // Taken once in Awake; nothing shown counts it down, so the red alert shows only if
-        // delay2b is 5 or less.
+        // Taken once in Awake; each dropped bomb's blast2B takes delay2b again and counts it down.
         countdown2b = delay2b;
     }
     void Start()
@@ -69,7 +68,7 @@ public class level2B : MonoBehaviour
                 // The 1 is ignored because WaitToDropBomb takes no argument.
                 StartCoroutine("WaitToDropBomb", 1);
             }
-        if (level2.Onebombsafe == true && sucessIndicator2.bomb2sucess == true)
+        if (sucessIndicator.instance.bomb1sucess == true && sucessIndicator2.bomb2sucess == true)
         {
             StopCoroutine("WaitToDropBomb");
             blast2B.blastSound = true;
