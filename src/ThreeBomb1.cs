@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// ThreeBM1's bomb: copies the delay into ThreeBM1.countdown and counts it down once it has landed.
-/// ThreeBlast1/2/3 do the exploding; ThreeBM1 clears onGround on explosion.
+/// ThreeBM1's bomb: copies the delay into ThreeBM1.countdown; the newest bomb (instance) counts it
+/// down once it has landed. ThreeBlast1/2/3 do the exploding; ThreeBM1 clears onGround on explosion.
 /// </summary>
 public class ThreeBomb1 : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class ThreeBomb1 : MonoBehaviour
 
     void Update()
     {
-        if (onGround)
+        if (onGround && instance == this)
         {
             ThreeBM1.countdown -= Time.deltaTime;
         }
