@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// lvl9's bomb: copies the delay into lvl9.countdown and counts it down once it has landed.
-/// lvl9Blast/lvl9Blast1 do the exploding; lvl9 clears onGround on explosion.
+/// lvl9's bomb: copies the delay into lvl9.countdown; the newest bomb (instance) counts it down once
+/// it has landed. lvl9Blast/lvl9Blast1 do the exploding; lvl9 clears onGround on explosion.
 /// </summary>
 public class bomb1lvl9 : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class bomb1lvl9 : MonoBehaviour
 
     void Update()
     {
-        if (onGround)
+        if (onGround && instance == this)
         {
             lvl9.countdown -= Time.deltaTime;
         }
