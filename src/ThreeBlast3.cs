@@ -22,7 +22,7 @@ public class ThreeBlast3 : MonoBehaviour
     void FixedUpdate()
     {
         
-        if (ThreeBM1.countdown <= 0 && !hasExploded && !sucessIndicator.instance.bomb1sucess)
+        if (ThreeBM1.countdown <= 0 && !hasExploded && ThreeBM1.instance.bombsSafeCount != 3)
         {
 
             ExplodeBomb();
