@@ -22,8 +22,8 @@ public class lvl9Blast1 : MonoBehaviour
     void FixedUpdate()
     {
 
-        // This bomb is spared on timeout once sucessIndicator marks bomb1 as a success.
-        if (lvl9.countdown <= 0 && !hasExploded && !sucessIndicator.instance.bomb1sucess)
+        // This bomb is spared on timeout once both bombs are safe, as lvl9Blast's is.
+        if (lvl9.countdown <= 0 && !hasExploded && !lvl9.twoBombsSafe)
         {
             if (!lvl9.instance.win1)
             {
