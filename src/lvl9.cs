@@ -323,6 +323,7 @@ public class lvl9 : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
+        StopCoroutine("WaitToDropBomb2");
         GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
         foreach (GameObject item in gameObjects)
         {
