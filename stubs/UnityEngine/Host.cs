@@ -136,8 +136,12 @@ namespace UnityEngine
 
         internal static void Invoke(Component c, string message)
         {
-            MethodInfo m = c.GetType().GetMethod(message, Any, null, Type.EmptyTypes, null);
-            if (m != null) Call(c, m, null);
+            // A base class's private Awake/Start/... is called too, as in Unity.
+            for (Type t = c.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(message, Any | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (m != null) { Call(c, m, null); return; }
+            }
         }
 
         internal static void Call(Component c, MethodInfo m, object[] args)
