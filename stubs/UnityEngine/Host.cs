@@ -217,7 +217,7 @@ namespace UnityEngine
         {
             foreach (Object o in pendingDestroy.ToArray())
             {
-                if (o is GameObject go) DestroyObject(go);
+                if (o is GameObject go) { if (!go.destroyed) DestroyObject(go); }
                 else if (o is Component c && c.gameObject.components.Remove(c)) { c.destroyed = true; routines.RemoveAll(r => r.owner == c); }
             }
             pendingDestroy.Clear();
