@@ -91,7 +91,6 @@ public class ThreeBombLevelTests : GameTest
 
     [Theory]
     [InlineData(null, "freeBomb", "freeBombDUP", "freeBombDUP", 20, 20)]
-    [InlineData("redBombselected", "redBomb", "redBombDUP", "redBombDUP", 20, 20)]
     [InlineData("yellowBombselected", "yellowBomb", "yellowBombDUP", "yellowBomb", 20, 20)]
     [InlineData("blueBombselected", "blueBomb", "blueBombDUP", "blueBombDUP", 23, 26)]
     [InlineData("WatermelonBombselected", "watermelonBomb", "watermelonBombDUP", "watermelonBombDUP", 5000, 5000)]

@@ -65,6 +65,7 @@ public class TwoBombLevelTests : GameTest
         level.startAfterGOver();
         Host.Run(0.1f);
         Assert.Single(Bombs());
+        Land(false);
         Host.Run(15.7f);
         Assert.Single(Bombs());
         Assert.False(level.GOver.activeSelf);
