@@ -35,6 +35,7 @@ public class ThreeBombLevelTests : GameTest
         Host.Spawn<ads>("ads");
         Host.Spawn<ShopManager>("ShopManager");
         Host.Spawn<ratingManagerlvl11>("rating");
+        Host.Spawn<washing_touch>("washing machine");
         Host.Spawn<case_touch11>("case touch");
         box = Host.Spawn<caseChecklvl11>("case");
         box.gameObject.AddComponent<BoxCollider>().isTrigger = true;
