@@ -3,13 +3,15 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// ThreeBM1's bomb: copies the delay into ThreeBM1.countdown; the newest bomb (instance) counts it
-/// down once it has landed. ThreeBlast1/2/3 do the exploding; ThreeBM1 clears onGround on explosion.
+/// ThreeBM1's bomb: once it has landed, the newest bomb (instance) counts its own time and sets
+/// ThreeBM1.countdown to the live delay less that time, so extra time reaches the running countdown.
+/// ThreeBlast1/2/3 do the exploding; ThreeBM1 clears onGround on explosion.
 /// </summary>
 public class ThreeBomb1 : MonoBehaviour
 {
     public static ThreeBomb1 instance;
     public bool onGround;
+    float timeCounted;
 
     void Awake()
     {
@@ -25,7 +27,8 @@ public class ThreeBomb1 : MonoBehaviour
     {
         if (onGround && instance == this)
         {
-            ThreeBM1.countdown -= Time.deltaTime;
+            timeCounted += Time.deltaTime;
+            ThreeBM1.countdown = ThreeBM1.instance.delay - timeCounted;
         }
     }
 

@@ -3,14 +3,22 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The dropped bomb of level2's scenes: copies level2's delay into level2.countdown, counts it down
-/// and explodes when it reaches 0, unless the bomb is already safe.
+/// The dropped bomb of level2's scenes: counts its own time and sets level2.countdown to level2's live
+/// delay less that time, so extra time reaches the running countdown; explodes when it reaches 0,
+/// unless the bomb is already safe. Only the newest bomb (instance) counts.
 /// </summary>
 public class blast : MonoBehaviour
 {
     public static bool hasExploded;
     public static bool hasHouseExploded;
     public static bool blastSound;
+    public static blast instance;
+    float timeCounted;
+
+    void Awake()
+    {
+        instance = this;
+    }
 
     void Start()
     {
@@ -21,9 +29,10 @@ public class blast : MonoBehaviour
 
     void Update()
     {
-        if (!hasExploded && !sucessIndicator.instance.bomb1sucess)
+        if (!hasExploded && !sucessIndicator.instance.bomb1sucess && instance == this)
         {
-            level2.countdown -= Time.deltaTime;
+            timeCounted += Time.deltaTime;
+            level2.countdown = level2.instance.delay - timeCounted;
             if (level2.countdown <= 0)
             {
                 ExplodeBomb();

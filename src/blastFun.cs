@@ -4,11 +4,17 @@ using UnityEngine;
 
 /// <summary>
 /// FunlvlManager's bomb: copies its delay into FunlvlManager.countdown, counts it down and explodes
-/// at 0 unless the bomb is already safe.
+/// at 0 unless the bomb is already safe. Only the newest bomb (instance) counts.
 /// </summary>
 public class blastFun : MonoBehaviour
 {
     public static bool hasExploded;
+    public static blastFun instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
 
     void Start()
     {
@@ -18,7 +24,7 @@ public class blastFun : MonoBehaviour
 
     void Update()
     {
-        if (!hasExploded && !sucessIndicator.instance.bomb1sucess)
+        if (!hasExploded && !sucessIndicator.instance.bomb1sucess && instance == this)
         {
             FunlvlManager.countdown -= Time.deltaTime;
             if (FunlvlManager.countdown <= 0)

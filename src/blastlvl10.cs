@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// lvl10's bomb: copies its delay into lvl10.countdown, counts it down and explodes at 0 unless the
-/// bomb is already safe.
+/// lvl10's bomb: counts its own time and sets lvl10.countdown to lvl10's live delay less that time,
+/// so extra time reaches the running countdown; it runs until the ice bomb is safe and explodes at 0.
 /// </summary>
 public class blastlvl10 : MonoBehaviour
 {
     public static bool hasExploded;
+    float timeCounted;
 
     void Start()
     {
@@ -18,9 +19,10 @@ public class blastlvl10 : MonoBehaviour
 
     void Update()
     {
-        if (!hasExploded && !sucessIndicatorlvl10.instance.bomb1sucess)
+        if (!hasExploded && !sucessIndicator2.bomb2sucess)
         {
-            lvl10.countdown -= Time.deltaTime;
+            timeCounted += Time.deltaTime;
+            lvl10.countdown = lvl10.instance.delay - timeCounted;
             if (lvl10.countdown <= 0)
             {
                 ExplodeBomb();

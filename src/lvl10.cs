@@ -338,7 +338,7 @@ public class lvl10 : MonoBehaviour
             {
                 blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
                 // The blue bomb gets three extra seconds on delay here, which its blastlvl10
-                // copies into the countdown at its Start.
+                // counts down from.
                 delay += 3;
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)

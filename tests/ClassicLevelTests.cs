@@ -187,10 +187,13 @@ public class ClassicLevelTests : GameTest
         Host.Spawn<ShopManager>("shop");
         level2 level = Scenes.MakeLevel1();
         Host.Run(1.6f);
+        float running = level2.countdown;
         level.IncreaseTime();
         Host.Run(3.5f);
         Assert.True(level.timerIncreasedPanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        // The reward reaches the running countdown too.
+        Assert.InRange(level2.countdown, running + 2.9f, running + 3);
         level.CloseTimerSucess();
         Host.Run(3.1f);
         Assert.Equal(1, Time.timeScale);

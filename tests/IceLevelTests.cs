@@ -86,10 +86,12 @@ public class IceLevelTests : GameTest
     }
 
     [Fact]
-    public void BlastIsGameOverAndStartAfterGameOverDropsBothAgain()
+    public void BlastWithOnlyBomb1SafeIsGameOverAndStartAfterGameOverDropsBothAgain()
     {
         MakeIceLevel();
-        Host.Run(11.4f);
+        Host.Run(3.1f);
+        Touch(sucessIndicatorlvl10.instance, Bomb1());
+        Host.Run(8.3f);
         Assert.Equal(2, Bombs().Length);
         Host.Run(0.3f);
         Assert.Empty(Bombs());

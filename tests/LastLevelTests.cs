@@ -28,6 +28,10 @@ public class LastLevelTests : GameTest
         Assert.Single(Bombs());
         Host.Run(0.2f);
         Assert.Equal(2, Bombs().Length);
+        // Two bombs down count the shared countdown at the normal pace.
+        float running = level2.countdown;
+        Host.Run(1);
+        Assert.InRange(level2.countdown, running - 1.05f, running - 0.95f);
 
         Touch(count, first);
         Host.Run(0.6f);
