@@ -663,6 +663,7 @@ public class MenuManager : MonoBehaviour
             rotateCollectible.rikasCollected -= 2;
             rikacount.text = " " + rotateCollectible.rikasCollected;
             // Saved at once so a closed app still counts the level as paid.
+            PlayerPrefs.SetInt("RikaSaved", rotateCollectible.rikasCollected);
             PlayerPrefs.SetInt("paidforBonus", 1);
             PlayerPrefs.Save();
 

@@ -76,6 +76,7 @@ public class gameManagerTUT : MonoBehaviour
     public void showChairText()
     {
         chairText.SetActive(true);
+        StartCoroutine("wait");
 
 
     }

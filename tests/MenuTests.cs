@@ -185,17 +185,19 @@ public class MenuTests : GameTest
     [Fact]
     public void BonusPopupThenPayingTwoRikasLoadsBonus()
     {
-        PlayerPrefs.SetInt("RikaSaved", 2);
+        PlayerPrefs.SetInt("RikaSaved", 3);
+        Host.RegisterScene(10, () => Scenes.MakeLevel1());
         MenuManager m = Menu();
         m.BonusPopUp();
         Assert.True(m.bonusPop.activeSelf);
         m.lvl8();
         Assert.False(m.bonusPop.activeSelf);
-        Assert.Equal(0, rotateCollectible.rikasCollected);
-        Assert.Equal(" 0", m.rikacount.text);
+        Assert.Equal(" 1", m.rikacount.text);
         Assert.Equal(1, PlayerPrefs.GetInt("paidforBonus"));
         Host.Run(5.1f);
         Assert.Equal(10, Scene());
+        // The bonus scene reads RikaSaved back at its Start.
+        Assert.Equal(1, rotateCollectible.rikasCollected);
     }
 
     [Fact]

@@ -31,6 +31,8 @@ public class TutorialTests : GameTest
         Assert.False(tut.showTut.activeSelf);
         Assert.True(tut.chairText.activeSelf);
         Assert.True(tut.pauseB.interactable && tut.hintB.interactable);
+        Host.Run(2.1f);
+        Assert.False(tut.chairText.activeSelf);
     }
 
     [Fact]
