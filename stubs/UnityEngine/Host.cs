@@ -33,6 +33,7 @@ namespace UnityEngine
         /// <summary>One frame of dt seconds of real time (scaled by Time.timeScale for game time).</summary>
         public static void Step(float dt = 1f / 60f)
         {
+            DestroyPending(); // asked for between frames, as by a button click
             frame++;
             Input.NextFrame();
             Time.realtime += dt;
