@@ -2,7 +2,6 @@
 // video ready at once; showing it plays through its events, the reward included, and leaves
 // nothing loaded.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
@@ -10,30 +9,23 @@ namespace GoogleMobileAds.Api
 
     public static class MobileAds
     {
-        public static string appId;
-        public static void Initialize(string appId) => MobileAds.appId = appId;
+        public static void Initialize(string appId) { }
     }
 
     public class AdRequest
     {
         public const string TestDeviceSimulator = "SIMULATOR";
-        public List<string> TestDevices { get; } = new List<string>();
-        public List<string> Keywords { get; } = new List<string>();
-        public Dictionary<string, string> Extras { get; } = new Dictionary<string, string>();
-        public Gender? Gender { get; private set; }
-        public DateTime? Birthday { get; private set; }
-        public bool? TagForChildDirectedTreatment { get; private set; }
 
+        /// <summary>No ad network reads the targeting here, so the builder keeps none of it.</summary>
         public class Builder
         {
-            readonly AdRequest request = new AdRequest();
-            public Builder AddTestDevice(string id) { request.TestDevices.Add(id); return this; }
-            public Builder AddKeyword(string keyword) { request.Keywords.Add(keyword); return this; }
-            public Builder SetGender(Gender gender) { request.Gender = gender; return this; }
-            public Builder SetBirthday(DateTime birthday) { request.Birthday = birthday; return this; }
-            public Builder TagForChildDirectedTreatment(bool tag) { request.TagForChildDirectedTreatment = tag; return this; }
-            public Builder AddExtra(string key, string value) { request.Extras[key] = value; return this; }
-            public AdRequest Build() => request;
+            public Builder AddTestDevice(string id) => this;
+            public Builder AddKeyword(string keyword) => this;
+            public Builder SetGender(Gender gender) => this;
+            public Builder SetBirthday(DateTime birthday) => this;
+            public Builder TagForChildDirectedTreatment(bool tag) => this;
+            public Builder AddExtra(string key, string value) => this;
+            public AdRequest Build() => new AdRequest();
         }
     }
 
@@ -49,7 +41,6 @@ namespace GoogleMobileAds.Api
     {
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
         bool loaded;
-        public string adUnitId;
 
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdStarted, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -57,7 +48,6 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            this.adUnitId = adUnitId;
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }

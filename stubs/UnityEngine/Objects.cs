@@ -78,7 +78,6 @@ namespace UnityEngine
         }
         public void StopCoroutine(string methodName) =>
             Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
-        public void StopAllCoroutines() => Host.routines.RemoveAll(r => r.owner == this);
     }
 
     public class GameObject : Object
@@ -87,7 +86,6 @@ namespace UnityEngine
         internal bool active = true, keepOnLoad, prefab;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
