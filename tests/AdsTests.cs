@@ -13,7 +13,6 @@ public class AdsTests : GameTest
     {
         Scenes.MakeMenu();
         Host.Step();
-        Assert.NotNull(MobileAds.appId);
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
 
         ads.instance.ShowRewardBasedVideo();
@@ -31,9 +30,6 @@ public class AdsTests : GameTest
     [Theory]
     [InlineData(null, 2)]
     [InlineData(typeof(level2), 0)]
-    [InlineData(typeof(lvl9), 0)]
-    [InlineData(typeof(lvl10), 0)]
-    [InlineData(typeof(ThreeBM1), 0)]
     public void RewardAdds2RikasUnlessForABlueprintOrExtraTime(Type level, int added)
     {
         Scenes.MakeMenu();

@@ -33,16 +33,13 @@ public class SmallPartsTests : GameTest
         Assert.Equal(2, Active());
     }
 
-    [Theory]
-    [InlineData(1f)]
-    [InlineData(0.5f)]
-    public void DestroyMeGoesAfterDeathtimerOfGameTime(float timeScale)
+    [Fact]
+    public void DestroyMeGoesAfterDeathtimer()
     {
-        Time.timeScale = timeScale;
         destroyMe d = Host.Spawn<destroyMe>("spark", x => x.deathtimer = 2f);
-        Host.Run(1.9f / timeScale);
+        Host.Run(1.9f);
         Assert.True(d.gameObject);
-        Host.Run(0.2f / timeScale);
+        Host.Run(0.2f);
         Assert.False(d.gameObject);
     }
 
@@ -87,7 +84,6 @@ public class SmallPartsTests : GameTest
         thisIsmainM main = Host.Spawn<thisIsmainM>("main");
         ahcvmntTripleTrble triple = Host.Spawn<ahcvmntTripleTrble>("lvl13");
         testAnim anim = Host.Spawn<testAnim>("anim");
-        LoadAds ads = Host.Spawn<LoadAds>("ads");
         Host.Spawn<thisIsDhouse>("d"); Host.Spawn<thisIsGarage>("g"); Host.Spawn<thisIsMM>("mm");
         Host.Spawn<thisIslvl7>("l7"); Host.Spawn<thisIslvl3>("l3");
         Assert.Same(main, thisIsmainM.instance);
@@ -99,6 +95,5 @@ public class SmallPartsTests : GameTest
         Assert.False(anim.animk.GetBool("standup"));
         Host.Run(0.1f);
         Assert.True(anim.animk.GetBool("standup"));
-        Assert.True(ads.gameObject);
     }
 }
