@@ -1,7 +1,9 @@
 // Test helper: every test starts from a new engine (empty scene, time 0, nothing saved) and from
-// the game's static fields as they stood before any test ran. Tests run one at a time.
+// the game's static fields as they stood before any test ran. Tests run one at a time and save to
+// a file of their own, apart from the player's saved data.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using GoogleMobileAds.Api;
@@ -16,6 +18,9 @@ public abstract class GameTest
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
         .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.DeclaringType.IsGenericTypeDefinition)
         .ToDictionary(f => f, f => f.GetValue(null));
+
+    static GameTest() =>
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt"));
 
     protected GameTest()
     {
