@@ -13,7 +13,7 @@ public class LB : MonoBehaviour
 
     /// <summary>
     /// The load starts by itself four seconds after Start and then another second passes before it
-    /// begins, whether or not Lbar is called.
+    /// begins, unless Lbar is called first.
     /// </summary>
     private void Start()
     {
@@ -25,6 +25,7 @@ public class LB : MonoBehaviour
     /// </summary>
     public void Lbar(int sceneIndex)
     {
+        StopCoroutine("Wait");
         StartCoroutine("loadLvl", sceneIndex);
     }
 

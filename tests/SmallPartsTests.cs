@@ -23,10 +23,13 @@ public class SmallPartsTests : GameTest
         Assert.Equal(1f, lb.slider.value);
     }
 
-    [Fact]
-    public void LbarLoadsTheSceneItIsGiven()
+    [Theory]
+    [InlineData(0f)]
+    [InlineData(4.5f)] // while the automatic load waits to begin
+    public void LbarLoadsTheSceneItIsGiven(float after)
     {
         LB lb = Host.Spawn<LB>("LB", l => l.sceneIndex = 1);
+        Host.Run(after);
         lb.Lbar(2);
         Assert.True(lb.loadingBar.activeSelf);
         Host.Run(1.2f);
