@@ -9,10 +9,9 @@ using UnityEngine;
 public class PropTOuch : MonoBehaviour
 {
     /// <summary>
-    /// Static, so every PropTOuch shares one open state; touching one prop affects the close check
-    /// of the others.
+    /// Each PropTOuch keeps its own open state, so opening one prop does not close another.
     /// </summary>
-    public static bool doorTouched;
+    public bool doorTouched;
     public string propName;
 
     // Use this for initialization

@@ -8,9 +8,9 @@ using UnityEngine;
 public class propTouchAnim : MonoBehaviour
 {
     /// <summary>
-    /// Static and shared across all instances, so open state is not kept per prop.
+    /// Kept per prop, so opening one prop does not close another.
     /// </summary>
-    public static bool doorTouched;
+    public bool doorTouched;
 
     public Animator anim;
 
@@ -47,7 +47,7 @@ public class propTouchAnim : MonoBehaviour
                         StartCoroutine("Wait",1);
                     }
 
-                    // A second touch closes the prop and clears the shared flag.
+                    // A second touch closes the prop and clears its flag.
                     if (hit.collider.CompareTag(propName) && doorTouched)
 
                     {

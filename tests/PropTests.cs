@@ -107,4 +107,18 @@ public class PropTests : GameTest
         Host.Step();
         Assert.True(anim.enabled);
     }
+
+    [Theory]
+    [InlineData(typeof(PropTOuch), "Ischair")]
+    [InlineData(typeof(propTouchAnim), "Isopen")]
+    public void OpeningOnePropLeavesAnotherToOpenOnItsFirstTap(Type type, string flag)
+    {
+        MonoBehaviour chair = House.Make(type, "chair", 0, ("propName", "chair"), ("animName", flag));
+        MonoBehaviour sofa = House.Make(type, "sofa", 3, ("propName", "sofa"), ("animName", flag));
+        Host.Step();
+        House.Tap(0);
+        Host.Run(0.1f);
+        House.Tap(3);
+        Assert.True(chair.GetComponent<Animator>().GetBool(flag) && sofa.GetComponent<Animator>().GetBool(flag));
+    }
 }
