@@ -104,6 +104,7 @@ public class lamp5 : MonoBehaviour
     {
         yield return new WaitForSeconds(3f);
         au.enabled = false;
+        forcep = false;
         doorTouched = false;
         anim.SetBool("Islamp", false);
 

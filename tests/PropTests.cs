@@ -97,6 +97,7 @@ public class PropTests : GameTest
         if (timer > 0.05f) Assert.True(anim.GetBool(flag));
         Host.Run(0.1f);
         Assert.Equal(timer == 0, anim.GetBool(flag));
+        if (timer > 0) Assert.NotEqual(true, type.GetField("forcep")?.GetValue(null));
 
         // These six leave their animator running when the house explodes.
         if (Array.IndexOf(new[] { typeof(fridge_touch), typeof(light_touch), typeof(light_touch2), typeof(lamp_touch), typeof(lamp2), typeof(touchDetect) }, type) >= 0) return;
