@@ -24,7 +24,7 @@ public class touchDetect : MonoBehaviour
 					{
 						// A tap that lands on a UI element or while a UI control is selected is
 						// ignored, so buttons over the shelf don't open it.
-						if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+						if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

@@ -32,7 +32,7 @@ public class wardrobe_touch : MonoBehaviour
 					if (hit.collider.CompareTag("wardrobeDoors"))
 					{
 						// Taps over UI or while a UI control is selected don't move the doors.
-						if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+						if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

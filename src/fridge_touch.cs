@@ -46,7 +46,7 @@ public class fridge_touch : MonoBehaviour
                     {
                         // Taps that land on UI or while a UI element is selected must not open the
                         // fridge, so the whole touch is dropped here.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

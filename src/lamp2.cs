@@ -41,7 +41,7 @@ public class lamp2 : MonoBehaviour
                     if (hit.collider.CompareTag("Table"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -43,7 +43,7 @@ public class lamp3 : MonoBehaviour
                     // below cannot also fire on the same tap.
                     if (hit.collider.CompareTag("lamp"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -42,7 +42,7 @@ public class lamp5 : MonoBehaviour
                     // one tap close and reopen the lamp.
                     if (hit.collider.CompareTag("lamp5"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

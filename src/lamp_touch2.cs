@@ -49,7 +49,7 @@ public class lamp_touch2 : MonoBehaviour
 
                         // A tap over UI or with a UI element still selected must not also swing
                         // the lamp; returning leaves the rest of Update undone this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -42,7 +42,7 @@ public 	Animator anim;
 
                         // Touches landing on UI are ignored so a button press over the table does
                         // not also open it.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -35,7 +35,7 @@ public class tableNew_touch : MonoBehaviour
                     {
                         // Taps over UI, or made while a UI element is selected, are ignored; the
                         // return also skips the explosion check below for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(touch.fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

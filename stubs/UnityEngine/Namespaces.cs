@@ -60,7 +60,7 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; } = new EventSystem();
         public GameObject currentSelectedGameObject => null;
-        public bool IsPointerOverGameObject() => false;
+        public bool IsPointerOverGameObject(int pointerId) => false;
     }
 }
 
