@@ -38,8 +38,9 @@ public class pushbomb : MonoBehaviour
                 if (Physics.Raycast(ray, out hit) && hit.collider.CompareTag("BookRack"))
                 {
                     shelf = true;
-                    // Each tap starts its own timer; an older one can end the window before a
-                    // newer tap's 2 seconds pass.
+                    // Each tap starts the timer again, so the window lasts 2 seconds from the
+                    // newest tap.
+                    StopCoroutine("wait");
                     StartCoroutine("wait");
                 }
             }
