@@ -42,7 +42,7 @@ public class lvl9Blast : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
 
-        if (collision.gameObject.tag == "Bomb1")
+        if (collision.gameObject.tag == "Bomb1" && !hasExploded)
         {
 
             ExplodeBomb();

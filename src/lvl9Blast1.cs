@@ -53,7 +53,7 @@ public class lvl9Blast1 : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
 
-        if (collision.gameObject.tag == "Bomb1")
+        if (collision.gameObject.tag == "Bomb1" && !hasExploded)
         {
 
             ExplodeBomb();
