@@ -16,14 +16,17 @@ public class lvl14BCount : MonoBehaviour
     public GameObject AdB;
     public GameObject retryB;
     public GameObject touchDisabler;
+    GameObject counted;
     /// <summary>
     /// The collider is switched off on entry and back on after half a second, so one bomb touching
-    /// it is counted once, not on every overlapping frame.
+    /// it is counted once, not on every overlapping frame; the bomb last counted, still inside when
+    /// the collider comes back on and enters again, is not counted twice.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && other.gameObject != counted)
         {
+            counted = other.gameObject;
             bCount++;
             Debug.Log("adasdadadafdaf");
             GetComponent<BoxCollider>().enabled = false;

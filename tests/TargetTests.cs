@@ -90,6 +90,11 @@ public class TargetTests : GameTest
         Assert.Equal(1, lvl14BCount.bCount);
         Assert.False(counter.won.activeSelf);
         Stay(0.1f);
+        Assert.True(box.enabled);
+        // The same bomb still inside when the collider comes back on is not counted again.
+        Assert.Equal(1, lvl14BCount.bCount);
+        bomb = House.Bomb();
+        Stay(0.05f);
         Assert.Equal(2, lvl14BCount.bCount);
         Assert.True(counter.won.activeSelf);
         Assert.True(counter.touchDisabler.activeSelf);
