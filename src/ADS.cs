@@ -128,6 +128,20 @@ public class ads : MonoBehaviour
 	{
 		print("HandleRewardBasedVideoLeftApplication event received");
 	}
+
+	// The video is one object that outlives scenes, so this copy's handlers come off it when the
+	// copy goes; a reloaded scene's copy is then the only one rewarded.
+	void OnDestroy()
+	{
+		RewardBasedVideoAd video = RewardBasedVideoAd.Instance;
+		video.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+		video.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		video.OnAdOpening -= HandleRewardBasedVideoOpened;
+		video.OnAdStarted -= HandleRewardBasedVideoStarted;
+		video.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		video.OnAdClosed -= HandleRewardBasedVideoClosed;
+		video.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+	}
 	private IEnumerator Pause(int p)
 	{
 		// timeScale is set near zero rather than 0; the loop reads realtimeSinceStartup, so the 1

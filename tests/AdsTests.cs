@@ -11,7 +11,10 @@ public class AdsTests : GameTest
     [Fact]
     public void RewardedVideoLoadsAtStartRewardsFreezesOneRealSecondAndReloads()
     {
-        Scenes.MakeMenu();
+        Scenes.Register();
+        SceneManager.LoadScene(Scenes.Menu);
+        Host.Step();
+        SceneManager.LoadScene(Scenes.Menu); // the first copy of ads goes with the scene
         Host.Step();
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
 

@@ -229,7 +229,7 @@ namespace UnityEngine
             foreach (GameObject child in scene.Where(g => g.transform.parent == go.transform).ToArray()) DestroyObject(child);
             scene.Remove(go);
             go.destroyed = true;
-            foreach (Component c in go.components) c.destroyed = true;
+            foreach (Component c in go.components) { if (c is MonoBehaviour b && b.awoken) Invoke(b, "OnDestroy"); c.destroyed = true; }
             routines.RemoveAll(r => ReferenceEquals(r.owner.gameObject, go));
         }
     }
