@@ -105,6 +105,7 @@ public class level2 : MonoBehaviour
     public GameObject Ready;
     public GameObject touchDisabler;
     bool timeSucess;
+    bool adWarned;
     public MeshRenderer mesh;
     public sucessIndicator si;
     public ratingManager rm;
@@ -214,25 +215,26 @@ public class level2 : MonoBehaviour
             sucessIndicator.instance.bomb1sucess = true;
             case_touch.instance.enabled = false;
         }
-        // Shown each fixed step while the retry count is exactly 4 and ads have not been removed;
-        // the count only goes up, so a fifth retry ends the warning.
-        if(Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1)
+        // Shown once when the retry count reaches 4, unless ads have been removed; hideAdWarning
+        // hides it 5 seconds later.
+        if(Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1 && !adWarned)
         {
             adWarning.SetActive(true);
             StartCoroutine("hideAdWarning");
         }
+        adWarned = Ads_Punish.blastedTimes == 4;
         if (ads.instance.RAdWatched && bPrintClicked)
         {
-			// FixedUpdate keeps calling this while RAdWatched and bPrintClicked are both true;
-			// hintpause clears RAdWatched only after its one second real-time wait, so several
-			// copies can start before it does.
+			// hintpause clears RAdWatched only after its one second real-time wait, so the click
+			// is cleared here and later fixed steps, in this frame too, start no second copy.
+			bPrintClicked = false;
 			StartCoroutine(hintpause(1));
         }
         if (ads.instance.RAdWatched && timeIncreaseClicked)
         {
            
-			// Same repeat as the blueprint branch: this runs every fixed step until hintTimerpause
-			// clears RAdWatched about one real second later.
+			// Cleared as in the blueprint branch, so the extra time is given once.
+			timeIncreaseClicked = false;
 			StartCoroutine(hintTimerpause(1));
 		}
         
@@ -281,14 +283,13 @@ public class level2 : MonoBehaviour
         timeSucess = true;
         timerIncreasedPanel.SetActive(true);
         ads.instance.RAdWatched = false;
-        // timeIncreaseClicked stays true after the reward, so the branch in FixedUpdate stops only
+        // timeIncreaseClicked is set again after the reward; the branch in FixedUpdate stays off
         // because RAdWatched is now false.
         timeIncreaseClicked = true;
         hintMenu.SetActive(false);
         // Adds 3 to the live delay now; timeSucess makes WaitToDropBomb add another 3 on the next
-        // drop, after delay has been reset from realTime.
+        // drop, after delay has been reset from realTime or delayBlue.
         delay += 3;
-        delayBlue += 3;
 		StartCoroutine(hintpausewait(1));
     }
 
@@ -535,16 +536,8 @@ public class level2 : MonoBehaviour
             timert.SetActive(true);
             delay = realTime;
         }
-        // The extra time is applied once, to the first drop after the reward, and then cleared.
-        // With realTime 20 and delayBlue 15, delay becomes 23 and delayBlue 18.
-        if (timeSucess)
-        {
-			delay += 3;
-			delayBlue += 3;
-			timeSucess = false;
-		}
-        // Blue overrides every earlier delay choice, the watermelon 5000 included, and it runs
-        // after the bonus so the blue bomb still gets its 3 seconds.
+        // Blue overrides every earlier delay choice, the watermelon 5000 included; the bonus
+        // comes after the spawn below, so the blue bomb gets its 3 seconds too.
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             delay = delayBlue;
@@ -611,6 +604,13 @@ public class level2 : MonoBehaviour
             {
                 freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
 
+            }
+            // The extra time is applied once, to the first drop after the reward, and then
+            // cleared. With realTime 20, delay becomes 23; with blue and delayBlue 15, 18.
+            if (timeSucess)
+            {
+                delay += 3;
+                timeSucess = false;
             }
 
         }
@@ -977,8 +977,7 @@ public class level2 : MonoBehaviour
 
     }
     /// <summary>
-    /// Three real seconds behind the Ready panel, then full speed; bPrintClicked is cleared only
-    /// here, so the blueprint branch stays armed until the image is closed.
+    /// Three real seconds behind the Ready panel, then full speed with touch back on.
     /// </summary>
     IEnumerator closeBP(int p)
     {
@@ -995,6 +994,7 @@ public class level2 : MonoBehaviour
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
       }
     public void CloseTimerSucess()
     {
@@ -1019,6 +1019,7 @@ public class level2 : MonoBehaviour
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
     }
 
     IEnumerator offBsfx()

@@ -87,6 +87,9 @@ public class ClassicLevelTests : GameTest
         for (int i = 0; i < 4; i++) { level.Retry(); Host.Run(0.1f); Assert.Single(Bombs()); }
         Assert.Equal(4, Ads_Punish.blastedTimes);
         Assert.True(level.adWarning.activeSelf);
+        // Slow frames, then fast ones: once hidden after 5 s, no physics step shows it again.
+        Host.Run(5.2f, 0.1f);
+        for (int i = 0; i < 5; i++) { Host.Step(0.02f); Assert.False(level.adWarning.activeSelf); }
     }
 
     [Theory]
@@ -178,18 +181,23 @@ public class ClassicLevelTests : GameTest
         level.CloseBP();
         Host.Run(3.1f);
         Assert.Equal(1, Time.timeScale);
-        Assert.True(!level.Ready.activeSelf && !level2.bPrintClicked);
+        Assert.True(!level.Ready.activeSelf && !level2.bPrintClicked && !level.touchDisabler.activeSelf);
     }
 
-    [Fact]
-    public void ExtraTimeThroughTheRewardedAdAppliesOnceOnTheNextDrop()
+    [Theory]
+    [InlineData("", 20)]
+    [InlineData("blueBombselected", 25)]
+    public void ExtraTimeThroughTheRewardedAdAppliesOnceOnTheNextDrop(string key, int delay)
     {
+        PlayerPrefs.SetInt(key, 1);
         Host.Spawn<ShopManager>("shop");
         level2 level = Scenes.MakeLevel1();
         Host.Run(1.6f);
         float running = level2.countdown;
+        level.showHINTMenu();
         level.IncreaseTime();
-        Host.Run(3.5f);
+        // Frames of 0.05 s: two or three fixed steps each.
+        Host.Run(3.5f, 0.05f);
         Assert.True(level.timerIncreasedPanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
         // The reward reaches the running countdown too.
@@ -197,13 +205,14 @@ public class ClassicLevelTests : GameTest
         level.CloseTimerSucess();
         Host.Run(3.1f);
         Assert.Equal(1, Time.timeScale);
+        Assert.False(level.touchDisabler.activeSelf);
 
         level.Retry();
         Host.Run(0.1f);
-        Assert.InRange(level2.countdown, 22.8f, 23f);
+        Assert.InRange(level2.countdown, delay + 2.8f, delay + 3);
         level.Retry();
         Host.Run(0.1f);
-        Assert.InRange(level2.countdown, 19.8f, 20f);
+        Assert.InRange(level2.countdown, delay - 0.2f, delay);
     }
 
     [Theory]
