@@ -101,6 +101,7 @@ public class ThreeBM1 : MonoBehaviour
     public GameObject touchDisabler;
 
     private bool timeSucess;
+    bool adWarned;
     public ratingManagerlvl11 rm;
 
     void Awake()
@@ -226,20 +227,25 @@ public class ThreeBM1 : MonoBehaviour
         }
 
         // blastedTimes goes up only in RetryCase, so the warning depends on retries made after a
-        // failure. Players with removeads set to 1 never see it.
-        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1)
+        // failure. It shows once when the count reaches 4; players with removeads set to 1 never
+        // see it.
+        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1 && !adWarned)
         {
             adWarning.SetActive(true);
             StartCoroutine("hideAdWarning");
         }
+        adWarned = Ads_Punish.blastedTimes == 4;
 
+        // The click is cleared as the reward starts, so later fixed steps start no second copy.
         if (ads.instance.RAdWatched && bPrintClicked)
         {
+            bPrintClicked = false;
             StartCoroutine(hintpause(1));
         }
 
         if (ads.instance.RAdWatched && timeIncreaseClicked)
         {
+            timeIncreaseClicked = false;
             StartCoroutine(hintTimerpause(1));
         }
 
@@ -262,8 +268,6 @@ public class ThreeBM1 : MonoBehaviour
             yield return 0;
         }
         hintMenu.SetActive(false);
-        // Clearing RAdWatched here stops FixedUpdate from starting this coroutine again on later
-        // physics steps.
         ads.instance.RAdWatched = false;
         showBluePrintIMG.SetActive(true);
 
@@ -288,7 +292,7 @@ public class ThreeBM1 : MonoBehaviour
 
     /// <summary>
     /// Grants the extra-time reward. delay gets +3 now, and timeSucess carries the same +3 into the
-    /// next WaitToDropBombGO after delay is reset from realTime.
+    /// next WaitToDropBombGO after delay is reset from realTime or delayBlue.
     /// </summary>
     IEnumerator hintTimerpause(int p)
     {
@@ -306,7 +310,6 @@ public class ThreeBM1 : MonoBehaviour
         // Example: with realTime 20, delay becomes 23 now; after a restart it goes back to 20 and
         // then to 23 through timeSucess.
         delay += 3;
-        delayBlue += 3;
 
         StartCoroutine(hintpausewait(1));
     }
@@ -474,21 +477,20 @@ public class ThreeBM1 : MonoBehaviour
         {
             timert.SetActive(true);
             // Resets delay to its base each restart so bonuses from the previous round do not pile
-            // up. This must run before the timeSucess bonus and the blue override below.
+            // up. This must run before the blue override and the timeSucess bonus below.
             delay = realTime;
         }
 
-        if (timeSucess)
-        {
-            delay += 3;
-            delayBlue += 3;
-            timeSucess = false;
-        }
         // Replaces delay entirely, so for the blue bomb the realTime and watermelon values above
-        // do not apply. The bonus still counts because it was also added to delayBlue.
+        // do not apply. The bonus below still counts.
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             delay = delayBlue;
+        }
+        if (timeSucess)
+        {
+            delay += 3;
+            timeSucess = false;
         }
 
         if (PlayerPrefs.GetInt("yellowBombselected") != 1)
@@ -893,8 +895,7 @@ public class ThreeBM1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Resumes after the blueprint with a 3-second real-time countdown. bPrintClicked is cleared
-    /// only at the end, so the reward cannot be granted again while the countdown runs.
+    /// Resumes after the blueprint with a 3-second real-time countdown, then turns touch back on.
     /// </summary>
     IEnumerator closeBP(int p)
     {
@@ -911,6 +912,7 @@ public class ThreeBM1 : MonoBehaviour
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
         bPrintClicked = false;
 
     }
@@ -923,7 +925,7 @@ public class ThreeBM1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Same countdown as closeBP. timeIncreaseClicked stays set until the game is running again.
+    /// Same countdown as closeBP.
     /// </summary>
     IEnumerator closeTimerSucess(int p)
     {
@@ -940,6 +942,7 @@ public class ThreeBM1 : MonoBehaviour
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
         timeIncreaseClicked = false;
 
     }

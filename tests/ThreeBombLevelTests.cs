@@ -160,6 +160,7 @@ public class ThreeBombLevelTests : GameTest
         level.CloseBP();
         Host.Run(3.1f);
         Assert.Equal(1, Time.timeScale);
+        Assert.False(level.touchDisabler.activeSelf);
 
         Host.RegisterScene(12, () => { });
         level.LeveltoLoad = 12;
