@@ -227,23 +227,26 @@ public class lvl9 : MonoBehaviour
             won.SetActive(true);
             touchDisabler.SetActive(true);
         }
-        // Shown only when blastedTimes is exactly 4 and ads are not removed; hideAdWarning hides
-        // it after 5 seconds.
-        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1)
+        // Shown once when blastedTimes reaches 4 and ads are not removed; hideAdWarning hides it
+        // after 5 seconds.
+        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1 && !adWarned)
         {
             adWarning.SetActive(true);
             StartCoroutine("hideAdWarning");
         }
+        adWarned = Ads_Punish.blastedTimes == 4;
 
-        // RAdWatched stays true until the coroutine clears it a second later, so several hintpause
-        // coroutines may start during that second.
+        // RAdWatched stays true until the coroutine clears it a second later, so the click is
+        // cleared here and no second hintpause starts during that second.
         if (ads.instance.RAdWatched && bPrintClicked)
         {
+            bPrintClicked = false;
             StartCoroutine(hintpause(1));
         }
         // timer
         if (ads.instance.RAdWatched && timeIncreaseClicked)
         {
+            timeIncreaseClicked = false;
             StartCoroutine(hintTimerpause(1));
         }
     }
@@ -280,8 +283,8 @@ public class lvl9 : MonoBehaviour
 
     }
     /// <summary>
-    /// Extra time is added to delay and delayBlue here and also marked in timeSucess;
-    /// WaitToDropBomb adds 3 more on the next drop and then clears the mark.
+    /// Extra time is added to delay here and also marked in timeSucess; WaitToDropBomb adds 3 more
+    /// on the next drop and then clears the mark.
     /// </summary>
     IEnumerator hintTimerpause(int p)
     {
@@ -299,7 +302,6 @@ public class lvl9 : MonoBehaviour
         ads.instance.RAdWatched = false;
         hintMenu.SetActive(false);
         delay += 3;
-        delayBlue += 3;
         StartCoroutine(hintpausewait(1));
 
     }
@@ -470,17 +472,16 @@ public class lvl9 : MonoBehaviour
         }
 
 
-        // Applies the bonus earned from an ad before the blue override; with blue selected,
-        // delayBlue already holds the 3 extra.
-        if (timeSucess)
-        {
-            delay += 3;
-            delayBlue += 3;
-            timeSucess = false;
-        }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             delay = delayBlue;
+        }
+        // Applies the bonus earned from an ad after the blue override, so the blue bomb gets it
+        // too, on this drop only.
+        if (timeSucess)
+        {
+            delay += 3;
+            timeSucess = false;
         }
         if (PlayerPrefs.GetInt("yellowBombselected") != 1)
         {
@@ -747,8 +748,7 @@ public class lvl9 : MonoBehaviour
         StartCoroutine(closeBP(3));
     }
     /// <summary>
-    /// Same 3 second real-time resume as Unpause, then clears bPrintClicked so the blueprint is not
-    /// given again.
+    /// Same 3 second real-time resume as Unpause, then turns touch back on.
     /// </summary>
     IEnumerator closeBP(int p)
     {
@@ -763,6 +763,7 @@ public class lvl9 : MonoBehaviour
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
         bPrintClicked = false;
 
     }
@@ -774,8 +775,7 @@ public class lvl9 : MonoBehaviour
         StartCoroutine(closeTimerSucess(3));
     }
     /// <summary>
-    /// Clears timeIncreaseClicked only after the resume, so the flag stays set during the 3 second
-    /// wait.
+    /// Same 3 second real-time resume as closeBP.
     /// </summary>
     IEnumerator closeTimerSucess(int p)
     {
@@ -790,6 +790,7 @@ public class lvl9 : MonoBehaviour
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
         timeIncreaseClicked = false;
 
     }
@@ -800,5 +801,6 @@ public class lvl9 : MonoBehaviour
         bombStartFx1.SetActive(false);
     }
     private bool timeSucess;
+    bool adWarned;
     public ratingManagerLvl9 rm;
 }

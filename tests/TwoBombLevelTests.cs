@@ -129,6 +129,7 @@ public class TwoBombLevelTests : GameTest
         Host.Run(3.1f);
         Assert.Equal(1, Time.timeScale);
 
+        level.showHINTMenu();
         level.IncreaseTime();
         Host.Run(3.1f);
         Assert.Equal(23, level.delay);
@@ -138,6 +139,7 @@ public class TwoBombLevelTests : GameTest
         Assert.True(level.showBluePrintIMG.activeSelf);
         level.CloseBP();
         Host.Run(3.1f);
+        Assert.False(level.touchDisabler.activeSelf);
 
         Host.RegisterScene(12, () => { });
         level.LeveltoLoad = 12;
