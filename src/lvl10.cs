@@ -70,6 +70,7 @@ public class lvl10 : MonoBehaviour
     public GameObject touchDisabler;// Disable the touch
 
     bool timeSucess;
+    bool adWarned;
 
     public sucessIndicatorlvl10 si;
     public ratingManagerIce rm;
@@ -197,25 +198,28 @@ public class lvl10 : MonoBehaviour
 
 
 
-        // Shows the ad warning when the retry count reaches exactly four, unless ads were removed.
-        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1)
+        // Shows the ad warning once when the retry count reaches four, unless ads were removed.
+        if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1 && adWarned == false)
         {
 
                 adWarning.SetActive(true);
                 StartCoroutine("hideAdWarning");
         }
+        adWarned = Ads_Punish.blastedTimes == 4;
 
 
-        // RAdWatched is cleared only after the one-second pause, so this coroutine may be started
-        // again on every physics step in between.
+        // RAdWatched is cleared only after the one-second pause, so the click is cleared here and
+        // no physics step in between starts this coroutine again.
         if (ads.instance.RAdWatched == true && bPrintClicked == true)
         {
+            bPrintClicked = false;
             StartCoroutine(hintpause(1));
         
         }
 
         if (ads.instance.RAdWatched == true && timeIncreaseClicked == true)
         {
+            timeIncreaseClicked = false;
             StartCoroutine(hintTimerpause(1));
 
         }
@@ -266,9 +270,9 @@ public class lvl10 : MonoBehaviour
         timerIncreasedPanel.SetActive(true);
         ads.instance.RAdWatched = false;
         hintMenu.SetActive(false);
-        // Adds three seconds to both delays; Awake reads these when setting the countdown.
+        // Adds three seconds to the live delay; WaitToDropBomb adds them once more on the next
+        // drop.
         delay += 3;
-        delayBlue += 3;
         StartCoroutine(hintpausewait(1));
 
 
@@ -421,19 +425,18 @@ public class lvl10 : MonoBehaviour
 
         }
 
-        // The bonus is consumed once: a later retry goes back to realTime.
-        if (timeSucess == true)
-        {
-            delay += 3;
-            delayBlue += 3;
-            timeSucess = false;
-        }
-
-        // Blue overrides everything set above, including the watermelon value, because it is
-        // checked last.
+        // Blue overrides everything set above, including the watermelon value.
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             delay = delayBlue;
+        }
+
+        // The bonus is consumed once, after the blue override so the blue bomb gets it too: a
+        // later retry goes back to realTime or delayBlue.
+        if (timeSucess == true)
+        {
+            delay += 3;
+            timeSucess = false;
         }
 
 
@@ -796,6 +799,7 @@ public class lvl10 : MonoBehaviour
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
+        touchDisabler.SetActive(false);
 
     }
 
@@ -819,7 +823,7 @@ public class lvl10 : MonoBehaviour
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         AdB.SetActive(true);
-        // Clearing this flag stops FixedUpdate from granting the time reward again.
+        touchDisabler.SetActive(false);
         timeIncreaseClicked = false;
 
     }

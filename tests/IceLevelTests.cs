@@ -134,6 +134,18 @@ public class IceLevelTests : GameTest
         Assert.Equal(2, Bombs().Length);
     }
 
+    [Fact]
+    public void FourthRetryShowsTheAdWarningOnceForFiveSeconds()
+    {
+        MakeIceLevel();
+        Host.Run(3.1f);
+        for (int i = 0; i < 4; i++) { level.Retry(); Host.Run(0.1f); }
+        Assert.True(level.adWarning.activeSelf);
+        // Slow frames, then fast ones: once hidden, no physics step shows it again.
+        Host.Run(5.2f, 0.1f);
+        for (int i = 0; i < 5; i++) { Host.Step(0.02f); Assert.False(level.adWarning.activeSelf); }
+    }
+
     [Theory]
     [InlineData("none", "freeBomb", 10)]
     [InlineData("blueBombselected", "blueBomb", 13)]
