@@ -29,6 +29,7 @@ public class pushbomb8 : MonoBehaviour
                 if (Physics.Raycast(ray, out hit) && hit.collider.CompareTag("BookRack"))
                 {
                     shelf = true;
+                    StopCoroutine("wait");
                     StartCoroutine("wait");
                 }
             }

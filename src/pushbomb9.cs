@@ -38,6 +38,7 @@ public class pushbomb9 : MonoBehaviour
                 if (Physics.Raycast(ray, out hit) && hit.collider.CompareTag("BookRack"))
                 {
                     shelf = true;
+                    StopCoroutine("wait");
                     StartCoroutine("wait");
                 }
             }
