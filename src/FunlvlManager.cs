@@ -286,7 +286,7 @@ public class FunlvlManager : MonoBehaviour
 
 
         // The wait is always three seconds, whatever value is passed in.
-        float pauseEndTime = Time.realtimeSinceStartup + (float)3;
+        float pauseEndTime = Time.realtimeSinceStartup + 3;
         while (Time.realtimeSinceStartup < pauseEndTime)
         {
             yield return 0;
@@ -336,7 +336,7 @@ public class FunlvlManager : MonoBehaviour
 
             operation = SceneManager.LoadSceneAsync(sceneIndex);
 
-            while (operation.isDone == false)
+            while (!operation.isDone)
             {
                 // LoadSceneAsync progress stops at 0.9 until activation, so dividing by 0.9 fills
                 // the bar; for example 0.45 becomes 0.5.
@@ -357,7 +357,7 @@ public class FunlvlManager : MonoBehaviour
 
         operation = SceneManager.LoadSceneAsync(mainmenuScene);
 
-        while (operation.isDone == false)
+        while (!operation.isDone)
         {
             float progress = Mathf.Clamp01(operation.progress / 0.9f);
             slider.value = progress;

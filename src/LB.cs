@@ -37,7 +37,7 @@ public class LB : MonoBehaviour
 
         operation = SceneManager.LoadSceneAsync(sceneIndex);
 
-        while (operation.isDone == false)
+        while (!operation.isDone)
         {
             // Progress stops at 0.9 before activation, so dividing by 0.9 lets the bar reach full.
             float progress = Mathf.Clamp01(operation.progress / 0.9f);
@@ -56,7 +56,7 @@ public class LB : MonoBehaviour
 
         operation = SceneManager.LoadSceneAsync(sceneIndex);
 
-        while (operation.isDone == false)
+        while (!operation.isDone)
         {
             float progress = Mathf.Clamp01(operation.progress / 0.9f);
             slider.value = progress;

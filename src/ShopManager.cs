@@ -105,7 +105,7 @@ public class ShopManager : MonoBehaviour
     {
         // A later ShopManager overwrites this reference in its own Awake, so only one should exist
         // in a scene.
-        instance = (this);
+        instance = this;
     }
 
 
@@ -576,7 +576,7 @@ public class ShopManager : MonoBehaviour
         // GranadaAdWathced ties that reward to the ad started from this shop's button. RAdWatched
         // is cleared only by resetADstatus, so this block runs again on every frame until then.
         // Everything in it has to give the same result when repeated.
-        if (ads.instance.RAdWatched != false && GranadaAdWathced != false)
+        if (ads.instance.RAdWatched && GranadaAdWathced)
         {
             watchAd_free.gameObject.SetActive(false);
             select2_free.gameObject.SetActive(true);
@@ -598,7 +598,7 @@ public class ShopManager : MonoBehaviour
             // The coroutine waits on WaitForSeconds, which counts scaled time. While
             // Time.timeScale is 0, for example with the shop opened through OpenBombShop, the
             // reset does not arrive until time runs again.
-            StartCoroutine("resetADstatus", 1); ;
+            StartCoroutine("resetADstatus", 1);
         }
 
 

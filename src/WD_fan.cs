@@ -9,10 +9,9 @@ public class WD_fan : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		var fancheck = true;
 		// The bomb is pushed only while fan12.forcep is true; & evaluates both sides but acts as
 		// and here.
-		if (other.gameObject.tag == "Bomb1" & fan12.forcep == fancheck)
+		if (other.gameObject.tag == "Bomb1" & fan12.forcep)
 		{
 			other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
 			// The lock set is reset, then limited to wayToBlock.

@@ -101,7 +101,7 @@ public class level3 : MonoBehaviour
             // Iscreated1 stays false, so every call that reaches here spawns another clone.
             Iscreated1 = false;
             
-            bomb1Clone = Instantiate(this.bomb1, bomb1Pos.position, bomb1Pos.rotation);
+            bomb1Clone = Instantiate(bomb1, bomb1Pos.position, bomb1Pos.rotation);
             
 
         }

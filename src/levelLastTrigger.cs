@@ -16,7 +16,7 @@ public class levelLastTrigger : MonoBehaviour
     {
         if (other.gameObject.tag == "Bomb1")
         {
-            this.chan.SetActive(false);
+            chan.SetActive(false);
             topHouse.SetActive(false);
             anim.SetBool("cam", true);
             // Needs a levelLast in the scene that has run Awake; every entry drops another bomb.

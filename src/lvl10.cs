@@ -317,7 +317,7 @@ public class lvl10 : MonoBehaviour
 
         blastlvl10.hasExploded = false;
         blastIce.hasExploded = false;
-        StartCoroutine("WaitToDropBomb", (1));
+        StartCoroutine("WaitToDropBomb", 1);
         level2Ice.instance.startIce();
     }
 
@@ -340,38 +340,38 @@ public class lvl10 : MonoBehaviour
 
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
                 // The blue bomb gets three extra seconds on delay here, which its blastlvl10
                 // counts down from.
                 delay += 3;
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
         }
@@ -446,7 +446,7 @@ public class lvl10 : MonoBehaviour
         }
         else
         {
-            rotateCollectible.rikasCollected = (rotateCollectible.rikasCollected);
+            rotateCollectible.rikasCollected = rotateCollectible.rikasCollected;
         }
 
         // Persists PlayerPrefs to disk before the respawn.
@@ -464,38 +464,38 @@ public class lvl10 : MonoBehaviour
 
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
 
@@ -627,7 +627,7 @@ public class lvl10 : MonoBehaviour
 
         blastlvl10.hasExploded = false;
         blastIce.hasExploded = false;
-        StartCoroutine("WaitToDropBomb", (1));
+        StartCoroutine("WaitToDropBomb", 1);
         won.SetActive(false);
         level2Ice.instance.startIce();
     }
@@ -669,7 +669,7 @@ public class lvl10 : MonoBehaviour
 
         blastlvl10.hasExploded = false;
         blastIce.hasExploded = false;
-        StartCoroutine("WaitToDropBomb", (1));
+        StartCoroutine("WaitToDropBomb", 1);
         won.SetActive(false);
         level2Ice.instance.startIce();
     }

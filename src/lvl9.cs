@@ -110,7 +110,7 @@ public class lvl9 : MonoBehaviour
         instance = this;
         // The volume set here is replaced two lines later by the saved "masterVolume", which reads
         // as 0 when the key was never saved.
-        AudioListener.volume = 1.000f;
+        AudioListener.volume = 1f;
         StartCoroutine("WaitToShowUI");
         AudioListener.volume = PlayerPrefs.GetFloat("masterVolume");
 
