@@ -14,9 +14,9 @@ public class MenuManager : MonoBehaviour
 {
     public static MenuManager instance;
     /// <summary>
-    /// Kept static so the empty callback is created once and reused for every achievement report.
+    /// Kept static so the empty callback is created once and reused on every Play.
     /// </summary>
-    static Action<bool> amj;
+    static Action<bool> emptyReportCallback;
 
     [Header ("Music")]
     public AudioSource music;
@@ -267,11 +267,11 @@ public class MenuManager : MonoBehaviour
                 double progress = 100;
 
 
-                if (amj == null)
-                    amj = delegate (bool success) {
+                if (emptyReportCallback == null)
+                    emptyReportCallback = delegate (bool success) {
                 };
 
-                Social.ReportProgress(achievements, progress, amj);
+                Social.ReportProgress(achievements, progress, emptyReportCallback);
         }
 
 

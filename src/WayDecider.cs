@@ -11,14 +11,14 @@ public class WayDecider : MonoBehaviour
 	/// On contact a Bomb1 body is pushed along dir scaled by force, then its axes are locked to
 	/// wayToBlock.
 	/// </summary>
-	void OnCollisionEnter(Collision collider)
+	void OnCollisionEnter(Collision collision)
 	{
-		if (collider.gameObject.tag == "Bomb1")
+		if (collision.gameObject.tag == "Bomb1")
 		{
-			collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+			collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
 			// Constraints are cleared first, so only wayToBlock's locks remain and none carry
 			// over.
-			collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None; collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+			collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None; collision.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
 		}
 	}
 }

@@ -13,10 +13,10 @@ public class pbomb : MonoBehaviour
 
     
 
-    private void OnTriggerStay(Collider collision)
+    private void OnTriggerStay(Collider other)
     {
 
-        if (collision.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1")
 
 
         {
@@ -26,9 +26,9 @@ public class pbomb : MonoBehaviour
             // Started on every stay step; each run sets force to 0.5 after 0.2 seconds, so a push
             // zeroed by pushbomb8 comes back weak.
             StartCoroutine("wait");
-            collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
             // Keeps the bomb in its plane after the push.
-            collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+            other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
             
         }
     }

@@ -12,20 +12,20 @@ public class pushbfan9 : MonoBehaviour
 
 
 
-    private void OnTriggerStay(Collider collision)
+    private void OnTriggerStay(Collider other)
     {
 
-        if (collision.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1")
 
 
         {
             Debug.Log("bomb came kid");
             // After 0.2 seconds force drops to 0.5 for this instance and stays there.
             StartCoroutine("wait");
-            collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
-            collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             // Only the last constraint assignment counts; the bomb is left frozen on Z alone.
-            collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+            other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
         }
 
     }

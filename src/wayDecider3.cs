@@ -7,15 +7,15 @@ public class wayDecider3 : MonoBehaviour
 	public RigidbodyConstraints wayToBlock;
 
 
-	void OnCollisionEnter(Collision collider)
+	void OnCollisionEnter(Collision collision)
 	{
 		// The push applies only while lamp3's forcep and doorTouched are both true; otherwise the
 		// bomb passes unchanged.
-		if (collider.gameObject.tag == "Bomb1" && lamp3.forcep && lamp3.doorTouched)
+		if (collision.gameObject.tag == "Bomb1" && lamp3.forcep && lamp3.doorTouched)
 		{
-			collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+			collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
 			// Earlier locks are replaced by wayToBlock alone.
-			collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None; collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+			collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None; collision.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
 		}
 	}
 }
