@@ -30,7 +30,7 @@ public class Ads_Punish : MonoBehaviour
 			double progress = 100;
 			Social.ReportProgress(achievementID, progress, (bool success) => { });
 		}
-		// An ad shows on exactly the fifth explosion unless ads were removed; the count then
+		// An ad shows on exactly the fifth counted retry unless ads were removed; the count then
 		// resets, so it repeats every 5.
 		if (blastedTimes == 5 && PlayerPrefs.GetInt("removeads") != 1) { StartCoroutine("ShowAd", 1); blastedTimes = 0; Debug.Log("" + blastedTimes); }
 	}

@@ -579,8 +579,8 @@ public class MenuManager : MonoBehaviour
 
     public void lvl1()
     {
-        // Scene indices are offset by 2: level 1 is scene 3 and so on; scene 10 is the bonus
-        // level, so lvl8 and later levels shift by one more.
+        // Scene indices are offset by 2: lvl1 is scene 3 and so on; lvl8 and BonusPopUp load the
+        // bonus level, scene 10.
         StartCoroutine(loadLvl(3));
 
 

@@ -573,8 +573,8 @@ public class ShopManager : MonoBehaviour
     {
 
         // Both flags are required. RAdWatched reports that a rewarded video finished, and
-        // GranadaAdWathced ties that reward to the ad started from this shop's button. RAdWatched
-        // is cleared only by resetADstatus, so this block runs again on every frame until then.
+        // GranadaAdWathced ties that reward to the ad started from this shop's button. In the shop
+        // RAdWatched is cleared only by resetADstatus, so this block runs again on every frame until then.
         // Everything in it has to give the same result when repeated.
         if (ads.instance.RAdWatched && GranadaAdWathced)
         {

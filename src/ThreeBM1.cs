@@ -226,9 +226,9 @@ public class ThreeBM1 : MonoBehaviour
             }
         }
 
-        // blastedTimes goes up only in RetryCase, so the warning depends on retries made after a
-        // failure. It shows once when the count reaches 4; players with removeads set to 1 never
-        // see it.
+        // blastedTimes goes up only in RetryCase, the retry during play; the restarts after game
+        // over or a win leave it. It shows once when the count reaches 4; players with removeads
+        // set to 1 never see it.
         if (Ads_Punish.blastedTimes == 4 && PlayerPrefs.GetInt("removeads") != 1 && !adWarned)
         {
             adWarning.SetActive(true);

@@ -151,8 +151,7 @@ public class level2 : MonoBehaviour
         caseCheckGarage.Casebombsucess = false;
         rotateCollectible.rikasCollected = PlayerPrefs.GetInt("RikaSaved");
         rikaC.text = " " + rotateCollectible.rikasCollected;
-        // The string form of StartCoroutine is used so StopCoroutine by name can reach it; the
-        // argument 1 is not read by the coroutine.
+        // The argument 1 is not read by the coroutine.
         StartCoroutine("WaitToDropBombAtSTART", 1);
 
 

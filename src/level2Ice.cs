@@ -101,8 +101,8 @@ public class level2Ice : MonoBehaviour
     }
     IEnumerator WaitToDropBomb()
     {
-        // Hides the start effect after 1 s; on the first drop this runs before the effect is
-        // shown, so it is then left on.
+        // Hides the start effect after 1 s, before the 3 s wait below shows it, so the effect is
+        // left on after the drop.
         StartCoroutine("offBsfx");
 
         // Cleared first so the explosion branch stops on the next physics step.

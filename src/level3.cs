@@ -52,8 +52,8 @@ public class level3 : MonoBehaviour
 
 
 
-            // This runs every physics step while the flag holds, so the coroutine may be started
-            // several times before WaitToDropBomb clears hasExploded.
+            // WaitToDropBomb clears hasExploded before its first wait, so one explosion starts one
+            // drop.
             if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess)
             {
                 waveFX.SetActive(true);

@@ -48,8 +48,7 @@ public class levelLast : MonoBehaviour
     private void Awake()
     {
         instance = this;
-        // Both counters reset here; the win check is exact, so a count that skips past 2 never
-        // wins.
+        // Resets the bomb count and bomb 1's success flag for this scene.
         lvl14BCount.bCount = 0;
        sucessIndicator.instance.bomb1sucess = false;
     }

@@ -270,8 +270,8 @@ public class lvl10 : MonoBehaviour
         timerIncreasedPanel.SetActive(true);
         ads.instance.RAdWatched = false;
         hintMenu.SetActive(false);
-        // Adds three seconds to the live delay; WaitToDropBomb adds them once more on the next
-        // drop.
+        // Adds three seconds to the live delay; timeSucess makes the next WaitToDropBomb add them
+        // again once after it resets delay.
         delay += 3;
         StartCoroutine(hintpausewait(1));
 
@@ -414,8 +414,8 @@ public class lvl10 : MonoBehaviour
         if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
             timert.SetActive(false);
-            // Delay is rebuilt from realTime on each respawn, so earlier additions are lost except
-            // for the timeSucess bonus below.
+            // Delay is rebuilt on each respawn (5000 here, else realTime), so earlier additions are
+            // lost except for the timeSucess bonus below.
             delay = 5000;
         }
         else

@@ -283,8 +283,8 @@ public class lvl9 : MonoBehaviour
 
     }
     /// <summary>
-    /// Extra time is added to delay here and also marked in timeSucess; WaitToDropBomb adds 3 more
-    /// on the next drop and then clears the mark.
+    /// Extra time is added to delay here and also marked in timeSucess; the next WaitToDropBomb
+    /// resets delay, adds the 3 back once and then clears the mark.
     /// </summary>
     IEnumerator hintTimerpause(int p)
     {

@@ -21,7 +21,7 @@ public class pbomb : MonoBehaviour
 
         {
             Debug.Log("bomb came kid");
-            // Zeroes the table push so it does not add to this push.
+            // Zeroes table2_touch's table push.
             table2_touch.tableforce = 0;
             // Started on every stay step; each run sets force to 0.5 after 0.2 seconds, so a push
             // zeroed by pushbomb8 comes back weak.

@@ -9,7 +9,7 @@ using UnityEngine;
 public class rotateCollectible : MonoBehaviour
 {
     public static int rikasCollected;
-    // The rika sound scripts clear this once they have played the sound.
+    // The rika sound scripts clear this as soon as they start the sound.
     public static bool rikaTouched;
     // This rika's own save key, set per rika in the scene (e.g. "r43").
     public string key;
